@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class mila : MonoBehaviour {
+ public GameObject app;
+ public int a;
+ string[] rocc;
+ string[] rocca;
+ int level = 150;
+
+	// Use this for initialization
+	void Start () {
+		milaa();
+	}
+	
+	public void milaa () {
+TextAsset rock = (TextAsset)Resources.Load("rockcopy", typeof(TextAsset)); 
+string dedomena = rock.text;
+rocc = dedomena.Split("\n"[0]);
+		if (PlayerPrefs.GetInt("level",1) == 1){
+			level = 160;
+		}
+		else if (PlayerPrefs.GetInt("level",1) == 2){
+			level = 200;
+		}
+		else if (PlayerPrefs.GetInt("level",1) == 3){
+			level = 260;
+		}
+		else if (PlayerPrefs.GetInt("level",1) >= 4){
+			level = 300;
+		}
+	for (int i=0; i<level; i++)
+	{	
+		rocca = rocc[i].Split(" "[0]);
+		Instantiate(app,new Vector3(float.Parse(rocca[0]),(float.Parse(rocca[1]) -5f),float.Parse(rocca[2])),transform.rotation);
+	}	
+PlayerPrefs.SetInt("posaaaa",rocc.Length);
+		PlayerPrefs.SetInt("posa",0);
+	}
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class total : MonoBehaviour {
+	private TextMesh totals;
+	
+	// Use this for initialization
+	void Start () {
+		totals = (TextMesh)transform.gameObject.transform.GetComponent(typeof(TextMesh));
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		totals.text = "Total Coins    "+PlayerPrefs.GetInt("epiase").ToString();
+		
+		
+	}
+}
