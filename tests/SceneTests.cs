@@ -5,8 +5,8 @@ using static Play;
 
 public class SceneTests {
 	static float Facing (Transform from, Transform to) {
-		Vector3 forward = from.rotation * Vector3.forward, towards = (to.position - from.position).normalized;
-		return forward.x * towards.x + forward.y * towards.y + forward.z * towards.z;
+		Vector3 forward = from.rotation * Vector3.forward, towards = to.position - from.position;
+		return (forward.x * towards.x + forward.y * towards.y + forward.z * towards.z) / towards.magnitude;
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ namespace UnityEngine {
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 back => new Vector3(0, 0, -1);
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
-		public Vector3 normalized => this * (1 / magnitude);
+		internal Vector3 normalized => this * (1 / magnitude);
 		internal float this[int i] => i == 0 ? x : i == 1 ? y : z;
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator - (Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -32,8 +32,8 @@ namespace UnityEngine {
 	}
 
 	public struct Quaternion {
-		public float x, y, z, w;
-		public Quaternion (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		internal float x, y, z, w;
+		internal Quaternion (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 		public static Quaternion operator * (Quaternion a, Quaternion b) => new Quaternion(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
@@ -58,8 +58,8 @@ namespace UnityEngine {
 	}
 
 	public struct Color {
-		public float r, g, b;
-		public Color (float r, float g, float b) { this.r = r; this.g = g; this.b = b; }
+		internal float r, g, b;
+		internal Color (float r, float g, float b) { this.r = r; this.g = g; this.b = b; }
 		public static Color green => new Color(0, 1, 0);
 		public static Color red => new Color(1, 0, 0);
 	}
@@ -69,8 +69,8 @@ namespace UnityEngine {
 	}
 
 	public struct Ray {
-		public Vector3 origin, direction;
-		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		internal Vector3 origin, direction;
+		internal Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
 	}
 
 	public struct RaycastHit { }

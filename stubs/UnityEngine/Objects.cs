@@ -88,29 +88,29 @@ namespace UnityEngine {
 		public Vector3 localPosition, localScale = Vector3.one;
 		internal Quaternion localRotation = Quaternion.identity;
 		internal List<Transform> children = new List<Transform>();
-		Transform up;
+		Transform parentTransform;
 
 		// Keeps the local position, rotation and scale.
 		public Transform parent {
-			get => up;
-			set { up?.children.Remove(this); up = value; value?.children.Add(this); }
+			get => parentTransform;
+			set { parentTransform?.children.Remove(this); parentTransform = value; value?.children.Add(this); }
 		}
 		public Vector3 position {
-			get => up == null ? localPosition : up.TransformPoint(localPosition);
-			set => localPosition = up == null ? value : up.InverseTransformPoint(value);
+			get => parentTransform == null ? localPosition : parentTransform.TransformPoint(localPosition);
+			set => localPosition = parentTransform == null ? value : parentTransform.InverseTransformPoint(value);
 		}
 		public Quaternion rotation {
-			get => up == null ? localRotation : up.rotation * localRotation;
-			set => localRotation = up == null ? value : Quaternion.Inverse(up.rotation) * value;
+			get => parentTransform == null ? localRotation : parentTransform.rotation * localRotation;
+			set => localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
 		}
-		internal Vector3 lossyScale => up == null ? localScale : Vector3.Scale(localScale, up.lossyScale);
+		internal Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(localScale, parentTransform.lossyScale);
 		public Vector3 TransformPoint (float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
 		public Vector3 TransformPoint (Vector3 p) {
 			var v = localPosition + localRotation * Vector3.Scale(localScale, p);
-			return up == null ? v : up.TransformPoint(v);
+			return parentTransform == null ? v : parentTransform.TransformPoint(v);
 		}
 		public Vector3 InverseTransformPoint (Vector3 p) {
-			var v = Quaternion.Inverse(localRotation) * ((up == null ? p : up.InverseTransformPoint(p)) - localPosition);
+			var v = Quaternion.Inverse(localRotation) * ((parentTransform == null ? p : parentTransform.InverseTransformPoint(p)) - localPosition);
 			return new Vector3(v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
 		}
 		public void LookAt (Transform target, Vector3 worldUp) => rotation = Quaternion.LookRotation(target.position - position);
