@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
@@ -48,6 +49,10 @@ public class RaceTests {
 		Assert.Equal(1 + 160 + 200, Engine.objects.Count(o => o.name == "touchapple(Clone)"));
 		Assert.True(Find("star").activeSelf);
 		Assert.Contains("activity cache", output.ToString());
+		// The next start keeps the level won.
+		Build();
+		Assert.Equal(2, PlayerPrefs.GetInt("level"));
+		Assert.Equal(1 + 200, Engine.objects.Count(o => o.name == "touchapple(Clone)"));
 	}
 
 	[Fact]
@@ -86,7 +91,10 @@ public class RaceTests {
 
 	[Fact]
 	public void The_layout_lays_160_items_at_level_1_and_300_from_level_4_every_4th_a_coin () {
-		Start();
+		// A device's own number format does not change how the layout reads.
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("fa-IR");
+		try { Start(); } finally { CultureInfo.CurrentCulture = culture; }
 		Frames(1);
 		Assert.Equal(1 + 160, Engine.objects.Count(o => o.name == "touchapple(Clone)"));
 		Assert.Equal(40, PlayerPrefs.GetInt("posa"));

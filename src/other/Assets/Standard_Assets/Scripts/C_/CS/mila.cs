@@ -31,7 +31,7 @@ rocc = dedomena.Split("\n"[0]);
 	for (int i=0; i<level; i++)
 	{	
 		rocca = rocc[i].Split(" "[0]);
-		Instantiate(app,new Vector3(float.Parse(rocca[0]),(float.Parse(rocca[1]) -5f),float.Parse(rocca[2])),transform.rotation);
+		Instantiate(app,new Vector3(float.Parse(rocca[0],System.Globalization.CultureInfo.InvariantCulture),(float.Parse(rocca[1],System.Globalization.CultureInfo.InvariantCulture) -5f),float.Parse(rocca[2],System.Globalization.CultureInfo.InvariantCulture)),transform.rotation);
 	}	
 PlayerPrefs.SetInt("posaaaa",rocc.Length);
 		PlayerPrefs.SetInt("posa",0);

@@ -35,7 +35,7 @@ public class spritescript_c_ : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	level();
-	PlayerPrefs.SetInt("level",1);
+	PlayerPrefs.SetInt("level",PlayerPrefs.GetInt("level",1));
 	
 	}
 	
