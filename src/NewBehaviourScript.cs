@@ -38,7 +38,7 @@ public class NewBehaviourScript : MonoBehaviour {
 		
 		System.DateTime aa2;
 		
-		System.DateTime aa3;
+		System.DateTime lapstart;
 		
 		bool akri = false;
 		
@@ -60,7 +60,7 @@ public class NewBehaviourScript : MonoBehaviour {
 			
         starttimer = 6f;
 		
-        aa3 = System.DateTime.Now;
+        lapstart = System.DateTime.Now;
         aa2 = System.DateTime.Now;
 		
 		PlayerPrefs.SetInt("epiase",0);
@@ -333,10 +333,10 @@ public class NewBehaviourScript : MonoBehaviour {
 		if (collision.gameObject.name == "middle1"){
 							}
 							else if (collision.gameObject.name == "middle2"){
-								if((System.DateTime.Now - aa3).TotalSeconds > 30) {
+								if((System.DateTime.Now - lapstart).TotalSeconds > 30) {
 									deyt +=1;
 								
-										aa3 = System.DateTime.Now;
+										lapstart = System.DateTime.Now;
 									
 										if (deyt == 1 ){
 											aa2 = System.DateTime.Now;

@@ -1,19 +1,19 @@
 using UnityEngine;
 
 public class highscore : MonoBehaviour {
-		private TextMesh totals;
+		private TextMesh highscoretext;
 		
 		void Start () {
-		totals = (TextMesh)transform.gameObject.transform.GetComponent(typeof(TextMesh));
+		highscoretext = (TextMesh)transform.gameObject.transform.GetComponent(typeof(TextMesh));
 		}
 		
 		void Update () {
 		if((PlayerPrefs.GetInt("epiase")-PlayerPrefs.GetInt("epiase1")) > PlayerPrefs.GetInt("highscore")){
-				totals.text = "High Score     "+(PlayerPrefs.GetInt("epiase")-PlayerPrefs.GetInt("epiase1")).ToString();
+				highscoretext.text = "High Score     "+(PlayerPrefs.GetInt("epiase")-PlayerPrefs.GetInt("epiase1")).ToString();
 			PlayerPrefs.SetInt("highscore",(PlayerPrefs.GetInt("epiase")-PlayerPrefs.GetInt("epiase1")));
 			}
 			else {
-			totals.text = "High Score     "+PlayerPrefs.GetInt("highscore").ToString();
+			highscoretext.text = "High Score     "+PlayerPrefs.GetInt("highscore").ToString();
 			}
 		}
 }

@@ -5,7 +5,7 @@ public class mila : MonoBehaviour {
  public int a;
  string[] rocc;
  string[] rocca;
- int level = 150;
+ int items = 150;
 
 	// Use this for initialization
 	void Start () {
@@ -17,18 +17,18 @@ TextAsset rock = (TextAsset)Resources.Load("rockcopy", typeof(TextAsset));
 string dedomena = rock.text;
 rocc = dedomena.Split("\n"[0]);
 		if (PlayerPrefs.GetInt("level",1) == 1){
-			level = 160;
+			items = 160;
 		}
 		else if (PlayerPrefs.GetInt("level",1) == 2){
-			level = 200;
+			items = 200;
 		}
 		else if (PlayerPrefs.GetInt("level",1) == 3){
-			level = 260;
+			items = 260;
 		}
 		else if (PlayerPrefs.GetInt("level",1) >= 4){
-			level = 300;
+			items = 300;
 		}
-	for (int i=0; i<level; i++)
+	for (int i=0; i<items; i++)
 	{	
 		rocca = rocc[i].Split(" "[0]);
 		Instantiate(app,new Vector3(float.Parse(rocca[0],System.Globalization.CultureInfo.InvariantCulture),(float.Parse(rocca[1],System.Globalization.CultureInfo.InvariantCulture) -5f),float.Parse(rocca[2],System.Globalization.CultureInfo.InvariantCulture)),transform.rotation);

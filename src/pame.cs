@@ -9,17 +9,17 @@ public class pame : MonoBehaviour {
 	string fileWriter;
 	float maxPickingDistance = 2000f;
 	Vector3 asa;
-	float aaaa;
+	float height;
 	float aresy;
-	Vector3 xx;
-	Vector3 xxx;
-	Vector3 xxxx;
+	Vector3 dragPoint;
+	Vector3 screenPoint;
+	Vector3 pickPosition;
 	Transform pickedObject;
 	
 	void Start () {
 		eyestito = PlayerPrefs.GetFloat("eyes",50);
-		aaaa =  eyestito/100*3.48f;
-		gameObject.transform.localPosition = new Vector3(0f, aaaa ,0f);
+		height =  eyestito/100*3.48f;
+		gameObject.transform.localPosition = new Vector3(0f, height ,0f);
 		
 	}
 	
@@ -40,8 +40,8 @@ public class pame : MonoBehaviour {
 				
 				gameObject.transform.localScale = new Vector3(3f, 3f, 1f);
 				
-				xxxx = gameObject.transform.position;
-			xxx = cam.WorldToScreenPoint(gameObject.transform.position);
+				pickPosition = gameObject.transform.position;
+			screenPoint = cam.WorldToScreenPoint(gameObject.transform.position);
 			}
 			
 		}
@@ -58,12 +58,12 @@ public class pame : MonoBehaviour {
 	if (alithia == 1){
 		
 		Vector3 aa = cam.transform.InverseTransformPoint(new Vector3(0,0,0));
-	  xx = cam.ScreenToWorldPoint(new Vector3(xxx.x,Input.GetTouch(0).position.y, xxx.z));
-        if(xx.y >= 11.2f)
-			xx.y = 11.2f;
-		else if(xx.y <= .2)
-			xx.y = .2f;
-		gameObject.transform.position = new Vector3(xxxx.x, xx.y, xxxx.z);
+	  dragPoint = cam.ScreenToWorldPoint(new Vector3(screenPoint.x,Input.GetTouch(0).position.y, screenPoint.z));
+        if(dragPoint.y >= 11.2f)
+			dragPoint.y = 11.2f;
+		else if(dragPoint.y <= .2)
+			dragPoint.y = .2f;
+		gameObject.transform.position = new Vector3(pickPosition.x, dragPoint.y, pickPosition.z);
 		eyestito = (gameObject.transform.localPosition.y/3.48f)*100;
    PlayerPrefs.SetFloat("eyes",eyestito);
 	}

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class sprite : MonoBehaviour {
 	public Sprite[] sp;
-	SpriteRenderer textmesh;
-	int a = 1;
+	SpriteRenderer rend;
+	int first = 1;
 	// Use this for initialization
 	void Start () {
 		
@@ -11,16 +11,16 @@ public class sprite : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (a == 1){
-			a = 0;
-		textmesh = (SpriteRenderer)transform.gameObject.transform.GetComponent(typeof(SpriteRenderer));
+		if (first == 1){
+			first = 0;
+		rend = (SpriteRenderer)transform.gameObject.transform.GetComponent(typeof(SpriteRenderer));
 		if (PlayerPrefs.GetInt("posa") <= 50){
-		textmesh.sprite = sp[0];
+		rend.sprite = sp[0];
 		
 		}
 		
 		else {
-			textmesh.sprite = sp[1];
+			rend.sprite = sp[1];
 			
 		}
 		

@@ -3,12 +3,12 @@ using UnityEngine;
 public class spritescript_c_ : MonoBehaviour {
 	public GameObject lev;
 	private TextMesh gameovertext;
-	private TextMesh gameovertext1;
+	private TextMesh leveltext;
 	public void level () {
-		gameovertext1 = (TextMesh)lev.transform.GetComponent(typeof(TextMesh));
+		leveltext = (TextMesh)lev.transform.GetComponent(typeof(TextMesh));
 		gameovertext = (TextMesh)transform.gameObject.transform.GetComponent(typeof(TextMesh));
 		
-		gameovertext1.text = "Level "+PlayerPrefs.GetInt("level",1);
+		leveltext.text = "Level "+PlayerPrefs.GetInt("level",1);
 		
 		if (PlayerPrefs.GetInt("level",1) == 1){
 			PlayerPrefs.SetInt("synol",20);

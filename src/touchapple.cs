@@ -9,7 +9,7 @@ public class touchapple : MonoBehaviour {
 	public AudioClip wrong;
 	bool aa = false;
 	bool aa1 = false;
-	bool aa2 = false;
+	bool iscoin = false;
 	SpriteRenderer rend;
 	public GameObject rock;
 	public GameObject coin;
@@ -17,7 +17,7 @@ public class touchapple : MonoBehaviour {
 	public GameObject posa;
 	private TextMesh posatext;
 	public NewBehaviourScript auto;
-	bool coinn =false;
+	bool coincaught =false;
 	
 	// Use this for initialization
 	void Start () {
@@ -26,7 +26,7 @@ public class touchapple : MonoBehaviour {
 		if ((PlayerPrefs.GetInt("poio")) % 4 == 0){
 			PlayerPrefs.SetInt("posa",PlayerPrefs.GetInt("posa") +1);
 		aa = true;
-		aa2 = true;
+		iscoin = true;
 		rock.SetActive(false);
 		}
 		else {
@@ -45,7 +45,7 @@ public class touchapple : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider collision){
 		
-		if (collision.gameObject.name == "camera" && aa2 == true){
+		if (collision.gameObject.name == "camera" && iscoin == true){
 			transform.LookAt(cam.transform,Vector3.up);
 		}
 		
@@ -55,7 +55,7 @@ public class touchapple : MonoBehaviour {
 			PlayerPrefs.SetInt("epiase",PlayerPrefs.GetInt("epiase") +1);
 			audio.volume = 0.9f;
 			audio.PlayOneShot(right);
-			coinn = true;
+			coincaught = true;
 			
 			posatext.text = PlayerPrefs.GetInt("epiase").ToString();
 					if (PlayerPrefs.GetInt("epiase") >= PlayerPrefs.GetInt("synol",25))
@@ -76,9 +76,9 @@ public class touchapple : MonoBehaviour {
 								
 		}
 	void OnTriggerExit(Collider collision){
-		if (collision.gameObject.name == "Mcquee" && coinn == true){
+		if (collision.gameObject.name == "Mcquee" && coincaught == true){
 			coin.SetActive(true);
-					coinn =false;
+					coincaught =false;
 		}
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class touchapple1 : MonoBehaviour {
     public GameObject sp;
-    private bool aa;
+    private bool landed;
     public Sprite sp0;
     public Sprite sp1;
     private SpriteRenderer rend;
@@ -17,7 +17,7 @@ public class touchapple1 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		//如果物体碰撞到Yas-Marina-GP-Track则停止下落
-		if(!aa)
+		if(!landed)
 			//游戏物体下落效果
 		transform.position = new Vector3(transform.position.x,transform.position.y-50*Time.deltaTime,transform.position.z);
 		
@@ -38,12 +38,12 @@ public class touchapple1 : MonoBehaviour {
 					PlayerPrefs.SetInt ("poio", PlayerPrefs.GetInt ("poio") + 1);
        if (PlayerPrefs.GetInt ("poio") % 2 == 0) {
 						PlayerPrefs.SetInt ("posa", PlayerPrefs.GetInt ("posa") + 1);
-						aa = true;
+						landed = true;
                         rend.sprite = sp0;
        } else
        {
 					PlayerPrefs.SetInt ("posa1", PlayerPrefs.GetInt ("posa1") + 1);
-						aa = true;
+						landed = true;
                        
 						rend.sprite = sp1;
        }
