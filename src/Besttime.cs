@@ -4,7 +4,7 @@ public class Besttime : MonoBehaviour {
 		private TextMesh besttext;
 		
 		void Start () {
-		besttext = (TextMesh)transform.gameObject.transform.GetComponent(typeof(TextMesh));
+		besttext = GetComponent<TextMesh>();
 		}
 
 		

@@ -79,7 +79,7 @@ public class NewBehaviourScript : MonoBehaviour {
 		antarxi = mcqn.transform.position;
 		antarxiq = mcqn.transform.rotation;
 		
-		gameovertext = (TextMesh)gameover.transform.GetComponent(typeof(TextMesh));
+		gameovertext = gameover.GetComponent<TextMesh>();
 		
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			mcqn.SetActive(false);

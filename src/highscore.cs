@@ -4,7 +4,7 @@ public class highscore : MonoBehaviour {
 		private TextMesh highscoretext;
 		
 		void Start () {
-		highscoretext = (TextMesh)transform.gameObject.transform.GetComponent(typeof(TextMesh));
+		highscoretext = GetComponent<TextMesh>();
 		}
 		
 		void Update () {

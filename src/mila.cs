@@ -13,7 +13,7 @@ public class mila : MonoBehaviour {
 	}
 	
 	public void milaa () {
-TextAsset rock = (TextAsset)Resources.Load("rockcopy", typeof(TextAsset)); 
+TextAsset rock = Resources.Load<TextAsset>("rockcopy"); 
 string dedomena = rock.text;
 rocc = dedomena.Split("\n"[0]);
 		if (PlayerPrefs.GetInt("level",1) == 1){

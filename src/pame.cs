@@ -46,8 +46,7 @@ public class pame : MonoBehaviour {
 			
 		}
             else {
-			Touch endTouch = Input.GetTouch(0);
-			if (endTouch.phase == TouchPhase.Ended){
+			if (touch.phase == TouchPhase.Ended){
 				gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 				
 				alithia = 0;
@@ -57,7 +56,6 @@ public class pame : MonoBehaviour {
 	
 	if (alithia == 1){
 		
-		Vector3 aa = cam.transform.InverseTransformPoint(new Vector3(0,0,0));
 	  dragPoint = cam.ScreenToWorldPoint(new Vector3(screenPoint.x,Input.GetTouch(0).position.y, screenPoint.z));
         if(dragPoint.y >= 11.2f)
 			dragPoint.y = 11.2f;

@@ -13,7 +13,7 @@ public class sprite : MonoBehaviour {
 	void Update () {
 		if (first == 1){
 			first = 0;
-		rend = (SpriteRenderer)transform.gameObject.transform.GetComponent(typeof(SpriteRenderer));
+		rend = GetComponent<SpriteRenderer>();
 		if (PlayerPrefs.GetInt("posa") <= 50){
 		rend.sprite = sp[0];
 		

@@ -5,8 +5,8 @@ public class spritescript_c_ : MonoBehaviour {
 	private TextMesh gameovertext;
 	private TextMesh leveltext;
 	public void level () {
-		leveltext = (TextMesh)lev.transform.GetComponent(typeof(TextMesh));
-		gameovertext = (TextMesh)transform.gameObject.transform.GetComponent(typeof(TextMesh));
+		leveltext = lev.GetComponent<TextMesh>();
+		gameovertext = GetComponent<TextMesh>();
 		
 		leveltext.text = "Level "+PlayerPrefs.GetInt("level",1);
 		

@@ -5,7 +5,7 @@ public class total : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		totals = (TextMesh)transform.gameObject.transform.GetComponent(typeof(TextMesh));
+		totals = GetComponent<TextMesh>();
 	}
 	
 	// Update is called once per frame

@@ -21,7 +21,7 @@ public class touchapple : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		posatext = (TextMesh)posa.transform.GetComponent(typeof(TextMesh));
+		posatext = posa.GetComponent<TextMesh>();
 		PlayerPrefs.SetInt("poio",PlayerPrefs.GetInt("poio") +1);
 		if ((PlayerPrefs.GetInt("poio")) % 4 == 0){
 			PlayerPrefs.SetInt("posa",PlayerPrefs.GetInt("posa") +1);

@@ -96,8 +96,8 @@ namespace UnityEngine {
 	}
 
 	public static class Resources {
-		public static Object Load (string path, Type systemTypeInstance) =>
-			new TextAsset { name = path, text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt")) };
+		public static T Load<T> (string path) where T : Object =>
+			(T)(Object)new TextAsset { name = path, text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt")) };
 	}
 
 	// Kept in a file beside the program: read at first use, written by Save.

@@ -73,7 +73,7 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public Component GetComponent (Type type) => gameObject.components.Find(type.IsInstanceOfType);
+		internal Component GetComponent (Type type) => gameObject.components.Find(type.IsInstanceOfType);
 		public T GetComponent<T> () where T : Component => (T)GetComponent(typeof(T));
 		public Collider collider => GetComponent<Collider>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
@@ -109,7 +109,7 @@ namespace UnityEngine {
 			var v = localPosition + localRotation * Vector3.Scale(localScale, p);
 			return parentTransform == null ? v : parentTransform.TransformPoint(v);
 		}
-		public Vector3 InverseTransformPoint (Vector3 p) {
+		internal Vector3 InverseTransformPoint (Vector3 p) {
 			var v = Quaternion.Inverse(localRotation) * ((parentTransform == null ? p : parentTransform.InverseTransformPoint(p)) - localPosition);
 			return new Vector3(v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
 		}
